@@ -76,8 +76,7 @@ public class moreGamesScript : MonoBehaviour {
 			
 			// Each row sits 1.4 units below the previous one, starting from initPos. listNum is
 			// static, so numbering carries on across every instance; row 3 lands at initPos - 4.2.
-			Object newButton = Instantiate(button, new Vector3(0,initPos - listNum * 1.4f) , Quaternion.identity );
-			moreGamesButScript but = newButton as moreGamesButScript;
+			moreGamesButScript but = Instantiate(button, new Vector3(0,initPos - listNum * 1.4f) , Quaternion.identity ) as moreGamesButScript;
 			but.title = gameName;
 			but.description = gameDesc;
 			but.icon_url = iconUrl;
